@@ -1,0 +1,5 @@
+namespace GalroFen.CustomRenderers;
+
+public class CustomEditor : Editor
+{
+}

@@ -1,0 +1,9 @@
+namespace GalroFen;
+
+public partial class JourneyCompanyPage : ContentPage
+{
+    public JourneyCompanyPage()
+    {
+        InitializeComponent();
+    }
+}

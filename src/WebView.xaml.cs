@@ -1,0 +1,9 @@
+namespace GalroFen;
+
+public partial class WebView : ContentPage
+{
+    public WebView()
+    {
+        InitializeComponent();
+    }
+}
