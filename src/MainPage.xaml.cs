@@ -36,8 +36,7 @@ public partial class MainPage : ContentPage
     {
         Helpers.SafeNavigationHelper.NavigateOnlyOnceToPageType<WebView>(Dispatcher, () =>
         {
-            var newPage = new WebView();
-            Navigation.PushAsync(newPage);
+            Navigation.PushAsync(new WebView());
         });
     }
 
@@ -45,8 +44,7 @@ public partial class MainPage : ContentPage
     {
         Helpers.SafeNavigationHelper.NavigateOnlyOnceToPageType<JourneyCompanyPage>(Dispatcher, () =>
         {
-            var NewPage = new JourneyCompanyPage();
-            Navigation.PushAsync(NewPage);
+            Navigation.PushAsync(new JourneyCompanyPage());
         });
     }
 
